@@ -848,6 +848,188 @@ public partial class XfwfWindow : XtApplicationShell
 	}
 
 	//
+	// Create label, text output and thumb wheel tests
+	//
+	void FillSampleBox1(IntPtr sampleBox)
+	{
+		try
+		{
+			IntPtr	callback	= IntPtr.Zero;
+
+			IntPtr labelTestBox =
+			Xtlib.XtCreateManagedWidget 
+			(
+				XfwfWindow.TestBoxName, 
+				Xtlib.XawBoxWidgetClass (),
+				sampleBox, 
+				Arg.Zero,
+				0
+			);
+			
+			Xtlib.XtCreateManagedWidget 
+			(
+				XfwfWindow.TestBoxName+"Title", 
+				Xtlib.XawLabelWidgetClass (), 
+			  	labelTestBox,
+			  	new Arg []
+			  	{
+					new Arg 
+					(
+					    	XtNames.XtNlabel, 
+						X11Utils.StringToSByteArray ("Some XfwfLabel tests...             \0")
+					), 
+					new Arg 
+					(
+					    	XtNames.XtNbackground, 
+						_backgroundPixel
+					), 
+					new Arg 
+					(
+					   	XtNames.XtNborderWidth, 0
+					)
+				}, 
+				3
+			);
+
+			// The sample label takes its text, tab stops, location and frame from the fallback
+			// resources.
+			Xtlib.XtCreateManagedWidget 
+			(
+				XfwfWindow.LabelName, 
+				Xfwflib.Xt_XfwfLabelWidgetClass (),
+				labelTestBox, 
+				Arg.Zero,
+				0
+			);
+
+			IntPtr textOutTestBox =
+			Xtlib.XtCreateManagedWidget 
+			(
+				XfwfWindow.TestBoxName, 
+				Xtlib.XawBoxWidgetClass (),
+				sampleBox, 
+				Arg.Zero,
+				0
+			);
+			
+			Xtlib.XtCreateManagedWidget 
+			(
+				XfwfWindow.TestBoxName+"Title", 
+				Xtlib.XawLabelWidgetClass (), 
+			  	textOutTestBox,
+			  	new Arg []
+			  	{
+					new Arg 
+					(
+					    	XtNames.XtNlabel, 
+						X11Utils.StringToSByteArray ("Some XfwfTextOut tests...           \0")
+					), 
+					new Arg 
+					(
+					    	XtNames.XtNbackground, 
+						_backgroundPixel
+					), 
+					new Arg 
+					(
+					   	XtNames.XtNborderWidth, 0
+					)
+				}, 
+				3
+			);
+
+			// The fonts and colours 1 to 4 come from the fallback resources.
+			IntPtr textOut =
+			Xtlib.XtCreateManagedWidget 
+			(
+				XfwfWindow.TextOutName, 
+				Xfwflib.Xt_XfwfTextOutWidgetClass (),
+				textOutTestBox, 
+				new Arg []
+				{
+					new Arg 
+					(
+					      	XtNames.XtNwidth, 		250
+					), 
+					new Arg 
+					(
+					      	XtNames.XtNheight, 		80
+					)
+				},
+				2
+			);
+
+			Xfwflib.XfwfAddText (textOut, "Times in black, ", 1, 1, 0);
+			Xfwflib.XfwfAddText (textOut, "italic in red,", 2, 2, 1);
+			Xfwflib.XfwfAddText (textOut, "Helvetica in blue, ", 3, 3, 0);
+			Xfwflib.XfwfAddText (textOut, "bold in dark green.", 4, 4, 1);
+			Xfwflib.XfwfAddText (textOut, "Each run has its own font and colour.", 1, 3, 1);
+
+			IntPtr thumbWheelTestBox =
+			Xtlib.XtCreateManagedWidget 
+			(
+				XfwfWindow.TestBoxName, 
+				Xtlib.XawBoxWidgetClass (),
+				sampleBox, 
+				Arg.Zero,
+				0
+			);
+			
+			Xtlib.XtCreateManagedWidget 
+			(
+				XfwfWindow.TestBoxName+"Title", 
+				Xtlib.XawLabelWidgetClass (), 
+			  	thumbWheelTestBox,
+			  	new Arg []
+			  	{
+					new Arg 
+					(
+					    	XtNames.XtNlabel, 
+						X11Utils.StringToSByteArray ("Some XfwfThumbWheel tests...        \0")
+					), 
+					new Arg 
+					(
+					    	XtNames.XtNbackground, 
+						_backgroundPixel
+					), 
+					new Arg 
+					(
+					   	XtNames.XtNborderWidth, 0
+					)
+				}, 
+				3
+			);
+
+			IntPtr thumbWheel =
+			Xtlib.XtCreateManagedWidget 
+			(
+				"ThumbWheel", 
+				Xfwflib.Xt_XfwfThumbWheelWidgetClass (),
+				thumbWheelTestBox, 
+				new Arg []
+				{
+					new Arg 
+					(
+					      	XtNames.XtNwidth, 		150
+					), 
+					new Arg 
+					(
+					      	XtNames.XtNheight, 		25
+					)
+				},
+				2
+			);
+			callback = CallBackMarshaler.Add (thumbWheel, new XtCallbackProc (ThumbWheelScrollCallback));
+			Xtlib.XtAddCallback (thumbWheel, XfwfNames.XfwfNscrollCallback, callback, IntPtr.Zero);
+		}
+		catch (Exception e)
+		{
+			Console.WriteLine(e.Message);
+			Console.WriteLine(e.StackTrace);
+			Xtlib.exit(1);
+		}
+	}
+
+	//
 	// Create slider and enforcer tests
 	//
 	void FillSampleBox2(IntPtr sampleBox)
@@ -4379,6 +4561,9 @@ public partial class XfwfWindow : XtApplicationShell
 				},
 				8
 			);
+			callback = CallBackMarshaler.Add (content, new XtCallbackProc (MultiListCallback));
+			Xtlib.XtAddCallback (content, XtNames.XtNcallback, callback, IntPtr.Zero);
+
 			boolStrings.Dispose();
 			xtStrings1.Dispose();
 			xtStrings.Dispose();
@@ -5424,8 +5609,8 @@ public partial class XfwfWindow : XtApplicationShell
 	{
 		Arg [] args =
 		{
-			new Arg (XtNames.XtNx, (XtArgVal)(xevent.ButtonEvent.x - 10)),
-			new Arg (XtNames.XtNy, (XtArgVal)(xevent.ButtonEvent.y - 10))
+			new Arg (XtNames.XtNx, (XtArgVal)(xevent.ButtonEvent.x_root - 10)),
+			new Arg (XtNames.XtNy, (XtArgVal)(xevent.ButtonEvent.y_root - 10))
 		};
 		
 		IntPtr menu = Marshal.ReadIntPtr (parameters);

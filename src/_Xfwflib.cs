@@ -244,6 +244,31 @@ namespace Xfwf {
 
 	public class Xfwflib {
 
+		#region Constants
+		/// <summary>
+		/// Frame types: XFWF_NONE lies past the values of XfwfFrameType and is drawn as no frame.
+		/// </summary>
+		public const int XFWF_RAISED = (int)XfwfFrameType.XfwfRaised;
+		public const int XFWF_NONE = (int)XfwfFrameType.XfwfLedged + 1;
+		/// <summary>
+		/// Arrow directions.
+		/// </summary>
+		public const int XFWF_UP = (int)XfwfAlignment.XfwfTop;
+		public const int XFWF_DOWN = (int)XfwfAlignment.XfwfBottom;
+		public const int XFWF_LEFT = (int)XfwfAlignment.XfwfLeft;
+		public const int XFWF_RIGHT = (int)XfwfAlignment.XfwfRight;
+		public const int XFWF_ALIGN_LEFT = (int)XfwfAlignment.XfwfLeft;
+		public const int XFWF_ALIGN_TOP_LEFT = (int)XfwfAlignment.XfwfTopLeft;
+		public const int XFWF_TABS_ON_TOP = (int)XfwfTabsOrientation.XfwfUpTabs;
+		public const int XFWF_TABS_ON_BOTTOM = (int)XfwfTabsOrientation.XfwfDownTabs;
+		public const int XFWF_TABS_ON_LEFT = (int)XfwfTabsOrientation.XfwfLeftTabs;
+		public const int XFWF_TABS_ON_RIGHT = (int)XfwfTabsOrientation.XfwfRightTabs;
+		/// <summary>
+		/// A selection style in which a click on the selected toggle releases it.
+		/// </summary>
+		public const int XFWF_RELEASE = (int)XfwfSelectionType.XfwfSingleSelection;
+		#endregion
+
 		// libXfwf
 		#region libXfwf
 		private const string libXfwf = "libXfwf.so";
