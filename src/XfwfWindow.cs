@@ -159,9 +159,48 @@ public partial class XfwfWindow : XtApplicationShell
 	//
 	public static void Main(string[] args)
 	{
+		XtFallbackRessources fallbackResources = CreateFallbackResources();
 		//
-		// Create fallback ressources
+		// Instantiate application window
 		//
+		XfwfWindow appWindow = null;
+	
+		// The fallback resources are disposed in finally, right after construction, so the
+		// constructor must have consumed them by then. If construction throws, exit(1) stops the
+		// process before Run is reached on a null window.
+		try 
+		{
+			appWindow = new XfwfWindow
+			(
+		      		AppName,
+
+				AppShellName,
+				
+				fallbackResources
+			);
+		}
+		catch (Exception e)
+		{
+			Console.WriteLine(e.Message);
+			Console.WriteLine(e.StackTrace);
+			Xtlib.exit(1);
+		}
+		finally
+		{
+			fallbackResources.Dispose();
+			fallbackResources = null;
+		}
+		//
+		// Run window
+		//
+		appWindow.Run(args);
+	}
+
+	//
+	// Create fallback ressources
+	//
+	public static XtFallbackRessources CreateFallbackResources()
+	{
 		XtFallbackRessources fallbackResources = new XtFallbackRessources();
 		fallbackResources.Add("AppShell.background:#FF0000");
 		
@@ -247,40 +286,7 @@ public partial class XfwfWindow : XtApplicationShell
 		
 		fallbackResources.Add("AppShell*Animator2.images: on.xpm off.xpm");
 		fallbackResources.Add("AppShell*Animator2.intervals: 200 200 0");
-		//
-		// Instantiate application window
-		//
-		XfwfWindow appWindow = null;
-	
-		// The fallback resources are disposed in finally, right after construction, so the
-		// constructor must have consumed them by then. If construction throws, exit(1) stops the
-		// process before Run is reached on a null window.
-		try 
-		{
-			appWindow = new XfwfWindow
-			(
-		      		AppName,
-
-				AppShellName,
-				
-				fallbackResources
-			);
-		}
-		catch (Exception e)
-		{
-			Console.WriteLine(e.Message);
-			Console.WriteLine(e.StackTrace);
-			Xtlib.exit(1);
-		}
-		finally
-		{
-			fallbackResources.Dispose();
-			fallbackResources = null;
-		}
-		//
-		// Run window
-		//
-		appWindow.Run(args);
+		return fallbackResources;
 	}
 
 	public void Run(string[] args)
