@@ -116,7 +116,7 @@ row_height (Widget w, int row)
 	return MENU (w).rows[row].label ? font->ascent + font->descent + 2 * TM_PAD : TM_SEPARATOR;
 }
 
-/* One line of the menu text as a row: '_' dropped and remembered, "---" a separator. */
+/* One line of the menu text as a row: the first '_' marks the next letter, "---" is a separator. */
 static void
 parse_row (MenuRow *row, const char *line, int length, int *n)
 {
@@ -131,10 +131,10 @@ parse_row (MenuRow *row, const char *line, int length, int *n)
 	row->label = XtMalloc (length + 1);
 	for (i = k = 0; i < length; i++)
 	{
-		if (line[i] == '_' && row->mnemonic < 0 && i + 1 < length)
-			row->mnemonic = k;
-		else
+		if (line[i] != '_')
 			row->label[k++] = line[i];
+		else if (row->mnemonic < 0 && i + 1 < length)
+			row->mnemonic = k;
 	}
 	row->label[k] = '\0';
 	row->n = (*n)++;
@@ -267,7 +267,8 @@ textMenuSetValues (Widget old, Widget request, Widget w, ArgList args, Cardinal 
 	}
 	if (m->menu != o->menu || m->font != o->font)
 		menu_size (w);
-	return True;
+	return m->menu != o->menu || m->font != o->font || m->foreground != o->foreground
+		|| w->core.background_pixel != old->core.background_pixel;
 }
 
 static void
@@ -315,7 +316,11 @@ textMenuExpose (Widget w, XEvent *event, Region region)
 		draw_row (w, i, row_top (w, i));
 }
 
-/* The item row under the event's pointer, -1 outside and on separators. */
+/*
+ * The item row under the event's pointer, -1 outside and on separators. Button, motion and
+ * crossing events keep x, y, x_root and y_root at the same places; an event of another window
+ * (the press that opened the menu) is placed by its root coordinates.
+ */
 static int
 row_at (Widget w, XEvent *event)
 {
@@ -501,6 +506,16 @@ static void open_menu (Widget w);
 WidgetClass Xt_XfwfPullDownWidgetClass (void);
 WidgetClass Xt_XfwfOptionButtonWidgetClass (void);
 
+/* Is w on the screen (not on a hidden page)? */
+static Boolean
+viewable (Widget w)
+{
+	XWindowAttributes attributes;
+
+	return XtIsRealized (w) && XGetWindowAttributes (XtDisplay (w), XtWindow (w), &attributes)
+		&& attributes.map_state == IsViewable;
+}
+
 static void
 hotkey_pressed (Widget shell, XtPointer client, XEvent *event, Boolean *go_on)
 {
@@ -510,7 +525,7 @@ hotkey_pressed (Widget shell, XtPointer client, XEvent *event, Boolean *go_on)
 	XConvertCase (XLookupKeysym (&event->xkey, 0), &lower, &upper);
 	if (event->type == KeyPress && (lower == MBUTTON (w).key || upper == MBUTTON (w).key)
 		&& (event->xkey.state & (ShiftMask | ControlMask | Mod1Mask)) == MBUTTON (w).modifiers
-		&& XtIsSensitive (w))
+		&& XtIsSensitive (w) && viewable (w))
 		open_menu (w);
 }
 
@@ -615,7 +630,7 @@ menu_of (Widget w)
 
 	if (m->popup)
 		return m->popup;
-	m->popup = XtVaCreatePopupShell ("menu", Xt_XfwfTextMenuWidgetClass (), w, "menu", m->menu,
+	m->popup = XtVaCreatePopupShell ("textMenu", Xt_XfwfTextMenuWidgetClass (), w, "menu", m->menu,
 		XtNfont, XFWF (w).font, NULL);
 	if (XtIsSubclass (w, Xt_XfwfPullDownWidgetClass ()))
 	{
@@ -695,13 +710,27 @@ Xt_XfwfOptionButtonWidgetClass (void)
 
 /* ---------------------------------------------------------------- MenuBar */
 
-/* The children in a row, each as wide as its label, all of the inside's height. */
+/* A stand-in child is as wide as its label with margins; others keep their width. */
+static int
+preferred_width (Widget child)
+{
+	int x, y, width, height, inner_width, inner_height;
+
+	if (!xfwf_is (child))
+		return child->core.width;
+	xfwf_text_size (XFWF (child).font, XFWF (child).label ? XFWF (child).label : "", XFWF (child).tabs,
+		XFWF (child).ntabs, &width, &height);
+	xfwf_inner (child, &x, &y, &inner_width, &inner_height);
+	return width + 2 * x + 2 * BAR_MARGIN;
+}
+
+/* The children in a row, each of its preferred width, all of the inside's height. */
 static void
 menuBarLayout (Widget w)
 {
 	CompositeWidget c = (CompositeWidget) w;
 	Widget child;
-	int x, y, width, height, tw, th, cx, cy, cw, ch, bw;
+	int x, y, width, height, cw, ch;
 	Cardinal i;
 
 	xfwf_inner (w, &x, &y, &width, &height);
@@ -710,18 +739,10 @@ menuBarLayout (Widget w)
 		child = c->composite.children[i];
 		if (!XtIsManaged (child))
 			continue;
-		bw = child->core.border_width;
-		cw = child->core.width;
-		if (xfwf_is (child))
-		{
-			xfwf_text_size (XFWF (child).font, XFWF (child).label ? XFWF (child).label : "", XFWF (child).tabs,
-				XFWF (child).ntabs, &tw, &th);
-			xfwf_inner (child, &cx, &cy, &ch, &th);
-			cw = tw + 2 * cx + 2 * BAR_MARGIN;
-		}
-		ch = height - 2 * bw;
-		XtConfigureWidget (child, x, y, cw > 0 ? cw : 1, ch > 0 ? ch : 1, bw);
-		x += cw + 2 * bw;
+		cw = preferred_width (child);
+		ch = height - 2 * child->core.border_width;
+		XtConfigureWidget (child, x, y, cw > 0 ? cw : 1, ch > 0 ? ch : 1, child->core.border_width);
+		x += cw + 2 * child->core.border_width;
 	}
 }
 
