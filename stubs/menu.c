@@ -544,6 +544,12 @@ grab_hotkey (Widget w, MenuButtonPart *keys, Bool grab)
 
 	if (!shell || !code || (grab && keys->grabbed))
 		return;
+	/* A shell being destroyed has already dropped its passive grabs (Xt's destroy callback). */
+	if (!grab && shell->core.being_destroyed)
+	{
+		keys->grabbed = NULL;
+		return;
+	}
 	for (i = 0; i < 4; i++)
 		if (grab)
 			XtGrabKey (shell, code, keys->modifiers | locks[i], False, GrabModeAsync, GrabModeAsync);
