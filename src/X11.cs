@@ -122,6 +122,11 @@ public struct XCardinal
 public struct XDimension
 {
 	private ushort _value;
+
+	public static implicit operator int (XDimension value)
+	{
+		return value._value;
+	}
 }
 
 /// <summary>

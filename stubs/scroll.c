@@ -705,6 +705,14 @@ sw_extent (Widget w, int *width, int *height)
 		*height = larger (*height, p->rowhdr->core.height);
 }
 
+/* Moves a child so that its inside, not its border, starts at x, y of its clip. */
+static void
+sw_move (Widget child, int x, int y)
+{
+	if (child)
+		XtMoveWidget (child, x - child->core.border_width, y - child->core.border_width);
+}
+
 /* Places the content and the headers after the scrollbars' positions. */
 static void
 sw_place (Widget w)
@@ -715,12 +723,9 @@ sw_place (Widget w)
 	sw_extent (w, &width, &height);
 	dx = (int) (sb_pos (p->hscroll) * larger (0, width - p->clip->core.width) + 0.5);
 	dy = (int) (sb_pos (p->vscroll) * larger (0, height - p->clip->core.height) + 0.5);
-	if (p->child)
-		XtMoveWidget (p->child, -dx, -dy);
-	if (p->colhdr)
-		XtMoveWidget (p->colhdr, -dx, 0);
-	if (p->rowhdr)
-		XtMoveWidget (p->rowhdr, 0, -dy);
+	sw_move (p->child, -dx, -dy);
+	sw_move (p->colhdr, -dx, 0);
+	sw_move (p->rowhdr, 0, -dy);
 }
 
 /* The headers fill their strips; the thumbs show the visible part. */
