@@ -14,24 +14,12 @@ namespace Xfwf.Tests
 /// </summary>
 public class ButtonTests
 {
-	[DllImport ("libXt.so.6")]
-	static extern void XtGetValues (IntPtr widget, Arg[] args, int count);
 	[DllImport ("libXtst.so.6")]
 	static extern int XTestFakeKeyEvent (IntPtr display, uint keycode, int press, nuint delay);
 	[DllImport ("libX11.so.6")]
 	static extern byte XKeysymToKeycode (IntPtr display, nuint keysym);
 	[DllImport ("libX11.so.6")]
 	static extern nuint XStringToKeysym (string name);
-
-	/// <summary>
-	/// A string resource of a widget.
-	/// </summary>
-	static unsafe string Text (IntPtr widget, string resource)
-	{
-		IntPtr value = IntPtr.Zero;
-		XtGetValues (widget, new Arg[] { new Arg (X11Utils.StringToSByteArray (resource + "\0"), (IntPtr)(&value)) }, 1);
-		return Marshal.PtrToStringAnsi (value);
-	}
 
 	/// <summary>
 	/// A click in the middle of the widget with Shift held.
@@ -220,7 +208,7 @@ public class ButtonTests
 			for (int i = 0; i < images.Length; i++)
 			{
 				IntPtr icon = s.Widget ("Icon" + (i + 1));
-				Assert.Equal (images[i], Text (icon, "image"));
+				Assert.Equal (images[i], s.Text (icon, "image"));
 				Assert.True (s.Viewable (icon));
 			}
 		});

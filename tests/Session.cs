@@ -35,6 +35,12 @@ public sealed class Session : XfwfWindow
 	[DllImport ("libXt.so.6")]
 	static extern IntPtr XtWindow (IntPtr widget);
 	[DllImport ("libX11.so.6")]
+	static extern IntPtr XGetImage (IntPtr display, IntPtr drawable, int x, int y, uint width, uint height, nuint planes, int format);
+	[DllImport ("libX11.so.6")]
+	static extern nuint XGetPixel (IntPtr image, int x, int y);
+	[DllImport ("libX11.so.6")]
+	static extern int XDestroyImage (IntPtr image);
+	[DllImport ("libX11.so.6")]
 	static extern int XGetWindowAttributes (IntPtr display, IntPtr window, byte[] attributes);
 	[DllImport ("libXtst.so.6")]
 	static extern int XTestFakeMotionEvent (IntPtr display, int screen, int x, int y, nuint delay);
@@ -166,15 +172,40 @@ public sealed class Session : XfwfWindow
 	/// </summary>
 	public string Label (string name)
 	{
-		IntPtr label = (IntPtr)Int64Value (Widget (name), "label");
-		return Marshal.PtrToStringAnsi (label);
+		return Text (Widget (name), "label");
 	}
 
-	unsafe long Int64Value (IntPtr widget, string resource)
+	/// <summary>
+	/// A string resource of a widget.
+	/// </summary>
+	public string Text (IntPtr widget, string resource)
 	{
-		long value = 0;
+		return Marshal.PtrToStringAnsi (Pointer (widget, resource));
+	}
+
+	/// <summary>
+	/// A resource of pointer size (a string, a font ...) of a widget.
+	/// </summary>
+	public unsafe IntPtr Pointer (IntPtr widget, string resource)
+	{
+		IntPtr value = IntPtr.Zero;
 		XtGetValues (widget, new Arg[] { new Arg (X11Utils.StringToSByteArray (resource + "\0"), (IntPtr)(&value)) }, 1);
 		return value;
+	}
+
+	/// <summary>
+	/// The pixels of the widget's window, [x, y].
+	/// </summary>
+	public uint[,] Pixels (IntPtr widget)
+	{
+		var box = Box (widget);
+		IntPtr image = XGetImage (Display, XtWindow (widget), 0, 0, (uint)box.width, (uint)box.height, ~(nuint)0, 2);
+		uint[,] pixels = new uint[box.width, box.height];
+		for (int x = 0; x < box.width; x++)
+			for (int y = 0; y < box.height; y++)
+				pixels[x, y] = (uint)XGetPixel (image, x, y);
+		XDestroyImage (image);
+		return pixels;
 	}
 
 	/// <summary>

@@ -17,29 +17,9 @@ namespace Xfwf.Tests
 public class TextTests
 {
 	[DllImport ("libX11.so.6")]
-	static extern IntPtr XGetImage (IntPtr display, IntPtr drawable, int x, int y, uint width, uint height, nuint planes, int format);
-	[DllImport ("libX11.so.6")]
-	static extern nuint XGetPixel (IntPtr image, int x, int y);
-	[DllImport ("libX11.so.6")]
 	static extern int XTextWidth (IntPtr font, string text, int count);
 	[DllImport ("libXt.so.6")]
 	static extern IntPtr XtWindow (IntPtr widget);
-	[DllImport ("libXt.so.6")]
-	static extern void XtGetValues (IntPtr widget, Arg[] args, int count);
-
-	/// <summary>
-	/// The pixels of the widget's window.
-	/// </summary>
-	static uint[,] Pixels (Session s, IntPtr w)
-	{
-		var box = s.Box (w);
-		IntPtr image = XGetImage (s.Display, XtWindow (w), 0, 0, (uint)box.width, (uint)box.height, ~(nuint)0, 2);
-		uint[,] p = new uint[box.width, box.height];
-		for (int x = 0; x < box.width; x++)
-			for (int y = 0; y < box.height; y++)
-				p[x, y] = (uint)XGetPixel (image, x, y);
-		return p;
-	}
 
 	/// <summary>
 	/// The columns from x0 where black text starts in rows y0..y1 (after a gap of over 6 pixels).
@@ -59,13 +39,6 @@ public class TextTests
 		return starts;
 	}
 
-	static unsafe IntPtr Value (IntPtr w, string resource)
-	{
-		IntPtr value = IntPtr.Zero;
-		XtGetValues (w, new[] { new Arg (X11Utils.StringToSByteArray (resource + "\0"), (IntPtr)(&value)) }, 1);
-		return value;
-	}
-
 	static (int, int) TextOutSize (IntPtr textOut)
 	{
 		XDimension width = default, height = default;
@@ -80,13 +53,13 @@ public class TextTests
 		{
 			IntPtr label = s.Widget ("SampleLabel");
 			Assert.Equal ("Hello\ttabed\tlabel!", s.Label ("SampleLabel"));
-			Assert.Equal ("50 95", Marshal.PtrToStringAnsi (Value (label, "tablist")));
-			List<int> words = TextStarts (Pixels (s, label), 4, 176, 4, 46);
+			Assert.Equal ("50 95", Marshal.PtrToStringAnsi (s.Pointer (label, "tablist")));
+			List<int> words = TextStarts (s.Pixels (label), 4, 176, 4, 46);
 			Assert.Equal (new[] { words[0], words[0] + 50, words[0] + 95 }, words);
 			IntPtr textOut = s.Widget ("TextOut");
-			HashSet<uint> colours = new HashSet<uint> (Pixels (s, textOut).Cast<uint> ());
+			HashSet<uint> colours = new HashSet<uint> (s.Pixels (textOut).Cast<uint> ());
 			Assert.Superset (new HashSet<uint> { 0x000000, 0xFF0000, 0x0000FF, 0x006400 }, colours);
-			Assert.Equal (4, new[] { "font1", "font2", "font3", "font4" }.Select (f => Value (textOut, f)).Distinct ().Count ());
+			Assert.Equal (4, new[] { "font1", "font2", "font3", "font4" }.Select (f => s.Pointer (textOut, f)).Distinct ().Count ());
 			var size = TextOutSize (textOut);
 			Assert.True (size.Item1 > 0 && size.Item2 > 0);
 		});
@@ -103,12 +76,12 @@ public class TextTests
 			Assert.Equal ((0, 0), TextOutSize (textOut));
 		}, s =>
 		{
-			Assert.Single (new HashSet<uint> (Pixels (s, textOut).Cast<uint> ()));
+			Assert.Single (new HashSet<uint> (s.Pixels (textOut).Cast<uint> ()));
 			Xfwflib.XfwfAddText (textOut, "Hello", 4, 2, 0);
 			var size = TextOutSize (textOut);
-			Assert.Equal (XTextWidth (Value (textOut, "font4"), "Hello", 5), size.Item1);
+			Assert.Equal (XTextWidth (s.Pointer (textOut, "font4"), "Hello", 5), size.Item1);
 			Assert.True (size.Item2 > 0);
-		}, s => Assert.Contains (0xFF0000u, Pixels (s, textOut).Cast<uint> ()));
+		}, s => Assert.Contains (0xFF0000u, s.Pixels (textOut).Cast<uint> ()));
 	}
 
 	[Fact]
@@ -148,9 +121,9 @@ public class TextTests
 			content = s.Widget ("ScrollWin3_Content");
 			headerX = s.Box (header).x;
 			contentX = s.Box (content).x;
-			List<int> columns = TextStarts (Pixels (s, header), 0, 330, 0, 18).Select (x => x + headerX).ToList ();
+			List<int> columns = TextStarts (s.Pixels (header), 0, 330, 0, 18).Select (x => x + headerX).ToList ();
 			Assert.Equal (new[] { columns[0], columns[0] + 50, columns[0] + 100, columns[0] + 280 }, columns);
-			Assert.Subset (TextStarts (Pixels (s, content), 0, 330, 15, 30).Select (x => x + contentX).ToHashSet (), columns.ToHashSet ());
+			Assert.Subset (TextStarts (s.Pixels (content), 0, 330, 15, 30).Select (x => x + contentX).ToHashSet (), columns.ToHashSet ());
 			s.MoveTo (Xtlib.XtNameToWidget (s.Widget ("ScrollWin3"), "hscroll"), 50, 8);
 			s.Key ("End");
 		}, s =>

@@ -16,30 +16,7 @@ namespace Xfwf.Tests
 /// </summary>
 public class ValueTests
 {
-	[DllImport ("libX11.so.6")]
-	static extern IntPtr XGetImage (IntPtr display, IntPtr drawable, int x, int y, uint width, uint height, nuint planes, int format);
-	[DllImport ("libX11.so.6")]
-	static extern nuint XGetPixel (IntPtr image, int x, int y);
-	[DllImport ("libX11.so.6")]
-	static extern int XDestroyImage (IntPtr image);
-	[DllImport ("libXt.so.6")]
-	static extern IntPtr XtWindow (IntPtr widget);
-
 	static Action<Session> NextPage = s => s.Click ("MenuButtonD");
-
-	/// <summary>
-	/// The pixels of a widget's window, row by row.
-	/// </summary>
-	static nuint[] Pixels (Session s, IntPtr w)
-	{
-		var box = s.Box (w);
-		IntPtr image = XGetImage (s.Display, XtWindow (w), 0, 0, (uint)box.width, (uint)box.height, ~(nuint)0, 2);
-		nuint[] pixels = new nuint[box.width * box.height];
-		for (int i = 0; i < pixels.Length; i++)
-			pixels[i] = XGetPixel (image, i % box.width, i / box.width);
-		XDestroyImage (image);
-		return pixels;
-	}
 
 	static XfwfScrollInfo Thumb (IntPtr w)
 	{
@@ -179,13 +156,13 @@ public class ValueTests
 		{
 			IntPtr w = s.Widget ("CircularPercentage");
 			var box = s.Box (w);
-			nuint[] pixels = Pixels (s, w);
+			uint[,] pixels = s.Pixels (w);
 			int count = 0;
 			for (int tenth = 0; tenth < 10; tenth++)
 			{
 				double angle = (tenth * 36 + 18) * Math.PI / 180, r = box.width * 0.38;
 				int x = (int)(box.width / 2 + r * Math.Sin (angle)), y = (int)(box.height / 2 - r * Math.Cos (angle));
-				if (pixels[y * box.width + x] == (nuint)s.Int (w, "foreground"))
+				if (pixels[x, y] == (uint)s.Int (w, "foreground"))
 					count++;
 			}
 			return count;
@@ -204,32 +181,32 @@ public class ValueTests
 	[Fact]
 	public void AnimatorsStepAtTheirIntervalsUntilStopped ()
 	{
-		nuint[] one = null, two = null;
+		uint[,] one = null, two = null;
 		Session.Run (NextPage, s =>
 		{
-			one = Pixels (s, s.Widget ("Animator1"));
-			two = Pixels (s, s.Widget ("Animator2"));
+			one = s.Pixels (s.Widget ("Animator1"));
+			two = s.Pixels (s.Widget ("Animator2"));
 			s.Click ("AnimationStart");
 			s.Pause = 300;
 		}, s =>
 		{
 			// 300 ms on: Animator2 (200 ms) shows its second frame, Animator1 (400 ms) its first
-			Assert.NotEqual (two, Pixels (s, s.Widget ("Animator2")));
-			Assert.Equal (one, Pixels (s, s.Widget ("Animator1")));
+			Assert.NotEqual (two, s.Pixels (s.Widget ("Animator2")));
+			Assert.Equal (one, s.Pixels (s.Widget ("Animator1")));
 			s.Pause = 300;
 		}, s =>
 		{
-			Assert.NotEqual (one, Pixels (s, s.Widget ("Animator1")));
+			Assert.NotEqual (one, s.Pixels (s.Widget ("Animator1")));
 			s.Click ("AnimationStop");
 		}, s =>
 		{
-			one = Pixels (s, s.Widget ("Animator1"));
-			two = Pixels (s, s.Widget ("Animator2"));
+			one = s.Pixels (s.Widget ("Animator1"));
+			two = s.Pixels (s.Widget ("Animator2"));
 			s.Pause = 900;
 		}, s =>
 		{
-			Assert.Equal (one, Pixels (s, s.Widget ("Animator1")));
-			Assert.Equal (two, Pixels (s, s.Widget ("Animator2")));
+			Assert.Equal (one, s.Pixels (s.Widget ("Animator1")));
+			Assert.Equal (two, s.Pixels (s.Widget ("Animator2")));
 		});
 	}
 
