@@ -31,32 +31,6 @@ shell_of (Widget w)
 	return w;
 }
 
-/* The fields of a shell class record that every shell class of this file inherits. */
-static void
-shell_class (CoreClassPart *c, CompositeClassPart *comp, WidgetClass super, const char *name,
-	Cardinal size)
-{
-	c->superclass = super;
-	c->class_name = (String) name;
-	c->widget_size = size;
-	c->realize = XtInheritRealize;
-	c->compress_motion = True;
-	c->compress_exposure = XtExposeCompressMultiple;
-	c->compress_enterleave = True;
-	c->resize = XtInheritResize;
-	c->expose = XtInheritExpose;
-	c->set_values_almost = XtInheritSetValuesAlmost;
-	c->accept_focus = XtInheritAcceptFocus;
-	c->version = XtVersion;
-	c->tm_table = XtInheritTranslations;
-	c->query_geometry = XtInheritQueryGeometry;
-	c->display_accelerator = XtInheritDisplayAccelerator;
-	comp->geometry_manager = XtInheritGeometryManager;
-	comp->change_managed = XtInheritChangeManaged;
-	comp->insert_child = XtInheritInsertChild;
-	comp->delete_child = XtInheritDeleteChild;
-}
-
 /* ---------------------------------------------------------------- TextMenu */
 
 typedef struct
@@ -426,7 +400,8 @@ Xt_XfwfTextMenuWidgetClass (void)
 
 	if (!c->class_name)
 	{
-		shell_class (c, &textMenuClass.composite_class, overrideShellWidgetClass, "XfwfTextMenu",
+		/* A shell class record begins as XfwfClassRec does; the shell parts stay zero. */
+		xfwf_class ((XfwfClassRec *) &textMenuClass, overrideShellWidgetClass, "XfwfTextMenu",
 			sizeof (TextMenuRec));
 		c->resources = textMenuResources;
 		c->num_resources = XtNumber (textMenuResources);
@@ -820,7 +795,7 @@ Xt_XfwfAlertWidgetClass (void)
 	CoreClassPart *c = &alertClass.core_class;
 
 	if (!c->class_name)
-		shell_class (c, &alertClass.composite_class, transientShellWidgetClass, "XfwfAlert", sizeof (AlertRec));
+		xfwf_class ((XfwfClassRec *) &alertClass, transientShellWidgetClass, "XfwfAlert", sizeof (AlertRec));
 	return (WidgetClass) &alertClass;
 }
 
