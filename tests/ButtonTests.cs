@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Runtime.InteropServices;
 using Xt;
 using X11;
 using Xunit;
@@ -14,22 +13,14 @@ namespace Xfwf.Tests
 /// </summary>
 public class ButtonTests
 {
-	[DllImport ("libXtst.so.6")]
-	static extern int XTestFakeKeyEvent (IntPtr display, uint keycode, int press, nuint delay);
-	[DllImport ("libX11.so.6")]
-	static extern byte XKeysymToKeycode (IntPtr display, nuint keysym);
-	[DllImport ("libX11.so.6")]
-	static extern nuint XStringToKeysym (string name);
-
 	/// <summary>
 	/// A click in the middle of the widget with Shift held.
 	/// </summary>
 	static void ShiftClick (Session s, IntPtr widget)
 	{
-		uint shift = XKeysymToKeycode (s.Display, XStringToKeysym ("Shift_L"));
-		XTestFakeKeyEvent (s.Display, shift, 1, 0);
+		s.Hold ("Shift_L", true);
 		s.Click (widget);
-		XTestFakeKeyEvent (s.Display, shift, 0, 0);
+		s.Hold ("Shift_L", false);
 	}
 
 	static bool On (Session s, string name)

@@ -277,16 +277,19 @@ public sealed class Session : XfwfWindow
 	public void Key (string key, params string[] modifiers)
 	{
 		foreach (string modifier in modifiers)
-			XTestFakeKeyEvent (Display, Keycode (modifier), 1, 0);
-		XTestFakeKeyEvent (Display, Keycode (key), 1, 0);
-		XTestFakeKeyEvent (Display, Keycode (key), 0, 0);
+			Hold (modifier, true);
+		Hold (key, true);
+		Hold (key, false);
 		for (int i = modifiers.Length - 1; i >= 0; i--)
-			XTestFakeKeyEvent (Display, Keycode (modifiers[i]), 0, 0);
+			Hold (modifiers[i], false);
 	}
 
-	uint Keycode (string name)
+	/// <summary>
+	/// Presses (down) or releases a key by its keysym name, such as "Shift_L" around a click.
+	/// </summary>
+	public void Hold (string key, bool down)
 	{
-		return XKeysymToKeycode (Display, XStringToKeysym (name));
+		XTestFakeKeyEvent (Display, XKeysymToKeycode (Display, XStringToKeysym (key)), down ? 1 : 0, 0);
 	}
 
 	/// <summary>
