@@ -1217,7 +1217,7 @@ public partial class XfwfWindow : XtApplicationShell
 				      		(TAlignment)Xfwflib.XFWF_ALIGN_LEFT
 				    	)
 				},
-				2
+				3
 			);
 			
 			IntPtr testBox1 =
@@ -1387,7 +1387,7 @@ public partial class XfwfWindow : XtApplicationShell
 				      		(TAlignment)Xfwflib.XFWF_ALIGN_LEFT
 				    	)
 				},
-				2
+				3
 			);
 
 			IntPtr testBox2 =
@@ -3253,7 +3253,7 @@ public partial class XfwfWindow : XtApplicationShell
 				     		 XfwfNames.XfwfNhighlightThickness, 	0
 					)
 				}, 
-				7
+				8
 			);
 				
 			Xtlib.XtCreateManagedWidget 
@@ -3297,7 +3297,7 @@ public partial class XfwfWindow : XtApplicationShell
 				     		 XfwfNames.XfwfNhighlightThickness, 	0
 					)
 				}, 
-				7
+				8
 			);
 			  
 			IntPtr rowsGroup2 =
@@ -3365,7 +3365,7 @@ public partial class XfwfWindow : XtApplicationShell
 				     		 XfwfNames.XfwfNhighlightThickness, 	0
 					)
 				}, 
-				7
+				8
 			);
 			  
 			Xtlib.XtCreateManagedWidget 
@@ -3409,7 +3409,7 @@ public partial class XfwfWindow : XtApplicationShell
 				     		 XfwfNames.XfwfNhighlightThickness, 	0
 					)
 				}, 
-				7
+				8
 			);
 
 
@@ -3797,7 +3797,7 @@ public partial class XfwfWindow : XtApplicationShell
 				      		XfwfNames.XfwfNhighlightThickness, 	0
 				      	)
 				}, 
-			      	6
+			      	7
 			);
 			  
 			IntPtr pullDown2 =	  
