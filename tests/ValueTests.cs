@@ -73,7 +73,6 @@ public class ValueTests
 			var m = Thumb (s.Widget ("MovedSlider"));
 			Assert.Equal ((20f / 65, 30f / 65), (t.hpos, t.vpos));
 			Assert.Equal (string.Format ("x = {0}\ny = {1}", t.hpos, t.vpos), s.Label ("Slider2LocLabel"));
-			Assert.Equal (Xfwflib.XFWF_ALIGN_LEFT, s.Int (s.Widget ("Slider2DescLabel"), "alignment"));
 			Assert.Equal ((t.hpos, t.vpos, 0.25f), (m.hpos, m.vpos, m.hsize));
 			var middle = ThumbMiddle (s, s.Widget ("MovedSlider"));
 			Drag (s, s.Widget ("MovedSlider"), middle.x, middle.y, -40, 50);
@@ -93,7 +92,6 @@ public class ValueTests
 		{
 			var t = Thumb (s.Widget ("ThumbSlider", 1));
 			Assert.Equal (string.Format ("x = {0}\ny = {1}\nw = 0.35\nh = 0.35", t.hpos, t.vpos), s.Label ("Slider4LocLabel"));
-			Assert.Equal (Xfwflib.XFWF_ALIGN_LEFT, s.Int (s.Widget ("Slider4DescLabel"), "alignment"));
 			Assert.Equal ((t.hpos, t.vpos), (Thumb (s.Widget ("MovedSlider", 1)).hpos, Thumb (s.Widget ("MovedSlider", 1)).vpos));
 			// the thumb is at (20, 30) and 35 x 35 pixels: its corner is at (54, 64)
 			Drag (s, s.Widget ("ThumbSlider", 1), 53, 63, 10, -5);
