@@ -14,7 +14,7 @@ public partial class XfwfWindow : XtApplicationShell
 	public const string AppName 		= "XfwfTest";
 	public const string AppShellName 	= "AppShell";
 	
-	public const string AlerModalName	= "AlerModalDialog";
+	public const string AlertModalName	= "AlerModalDialog";
 	
 	public const string MenuBoardName 	= "MenuBoard";
 	public const string RootFormName 	= "RootForm";
@@ -70,13 +70,13 @@ public partial class XfwfWindow : XtApplicationShell
 	IntPtr	_rowcolOrientationSwitch	= IntPtr.Zero;
 	bool	_rowcolOrientationIsRow 	= false;
 	
-	IntPtr	_tabTestSwitchintText 		= IntPtr.Zero;
+	IntPtr	_tabTestSwitchingText 		= IntPtr.Zero;
 	
 	IntPtr	_textMenu1			= IntPtr.Zero;
 	IntPtr	_textMenu2			= IntPtr.Zero;
 	
-	IntPtr	_amination1			= IntPtr.Zero;
-	IntPtr	_amination2			= IntPtr.Zero;
+	IntPtr	_animator1			= IntPtr.Zero;
+	IntPtr	_animator2			= IntPtr.Zero;
 	
 	IntPtr	_circularPerc			= IntPtr.Zero;
 	TInt	_circularPercValue		= 0;
@@ -2428,8 +2428,8 @@ public partial class XfwfWindow : XtApplicationShell
 			{
 			// A callback is added to every child that the radio group created from its labels.
 			// Null children are skipped. Only the on-callback is registered here.
-			int nof = (int)Xtlib.XtCountChildren (radioGroup1);
-			for (int i = 0; i < nof; i++)
+			int childCount = (int)Xtlib.XtCountChildren (radioGroup1);
+			for (int i = 0; i < childCount; i++)
 				{
 				IntPtr child = Xtlib.XtGetChild (radioGroup1, i);
 				if (child != IntPtr.Zero)
@@ -2489,8 +2489,8 @@ public partial class XfwfWindow : XtApplicationShell
 				  5
 			);
 			{
-			int nof = (int)Xtlib.XtCountChildren (radioGroup2);
-			for (int i = 0; i < nof; i++)
+			int childCount = (int)Xtlib.XtCountChildren (radioGroup2);
+			for (int i = 0; i < childCount; i++)
 				{
 				IntPtr child = Xtlib.XtGetChild (radioGroup2, i);
 				if (child != IntPtr.Zero)
@@ -4169,7 +4169,7 @@ public partial class XfwfWindow : XtApplicationShell
 
 			// The label starts with the introduction text. TabActivateCallback later replaces it,
 			// using this widget handle.
-			_tabTestSwitchintText =
+			_tabTestSwitchingText =
 			Xtlib.XtCreateManagedWidget 
 			(
 				XfwfWindow.TestBoxName+"Text",
@@ -4458,11 +4458,11 @@ public partial class XfwfWindow : XtApplicationShell
 			);
 			
 			// The names are split on '|', so none of them may contain that character.
-			XtStringArray xtStrings = new XtStringArray ("root|kim|lee|max|fwf|pat|sam|gone|erik|joe|val", '|');
+			XtStringArray loginNames = new XtStringArray ("root|kim|lee|max|fwf|pat|sam|gone|erik|joe|val", '|');
 
 			// Within each row the columns are separated by tabs, and these line up with the tab
 			// list "50 100 280" used by the column header and the content.
-			XtStringArray xtStrings1 = new XtStringArray ("  0\t0\tSystem Administrator\t/bin/sh|" +
+			XtStringArray userRows = new XtStringArray ("  0\t0\tSystem Administrator\t/bin/sh|" +
 				    "400\t1\tKim Sample\t/bin/ksh|" +
 				    "367\t4\tLee Tester\t/bin/ksh|" +
 				    "368\t5\tMax Demo\t/bin/ksh|" +
@@ -4477,7 +4477,7 @@ public partial class XfwfWindow : XtApplicationShell
 			// There is one sensitivity flag per list entry: 11 flags for 11 names or rows. The 0
 			// entries are shown as insensitive. The same array is shared by the row header and the
 			// content lists.
-			XtByteArray boolStrings = new XtByteArray ("1 1 1 1 1 1 1 0 0 0 1");
+			XtByteArray sensitivity = new XtByteArray ("1 1 1 1 1 1 1 0 0 0 1");
 				
 			IntPtr rowHeader = Xtlib.XtCreateManagedWidget ("ScrollWin3_RowHeader", Xfwflib.Xt_XfwfMultiListWidgetClass (),
 				scrollWin3, 
@@ -4486,12 +4486,12 @@ public partial class XfwfWindow : XtApplicationShell
 					new Arg 
 					(
 						XfwfNames.XfwfNlist,
-						xtStrings.Data
+						loginNames.Data
 					),
 					new Arg 
 					(
 						XfwfNames.XfwfNsensitiveArray, 
-						boolStrings.Data
+						sensitivity.Data
 					),
 					new Arg 
 					(
@@ -4532,12 +4532,12 @@ public partial class XfwfWindow : XtApplicationShell
 				  	new Arg 
 			 	  	(
 			      		XfwfNames.XfwfNlist, 
-			      		xtStrings1.Data
+			      		userRows.Data
 			    	), 
 			    	new Arg 
 			    	(
 			      		XfwfNames.XfwfNsensitiveArray, 
-					boolStrings.Data
+					sensitivity.Data
 			    	),
 			    	new Arg 
 			    	(
@@ -4570,9 +4570,9 @@ public partial class XfwfWindow : XtApplicationShell
 			callback = CallBackMarshaler.Add (content, new XtCallbackProc (MultiListCallback));
 			Xtlib.XtAddCallback (content, XtNames.XtNcallback, callback, IntPtr.Zero);
 
-			boolStrings.Dispose();
-			xtStrings1.Dispose();
-			xtStrings.Dispose();
+			sensitivity.Dispose();
+			userRows.Dispose();
+			loginNames.Dispose();
 			
 			IntPtr s = Xtlib.TransformToArrayOfCharArray("Heute ist Freitag und Freitag ist gut!", ' ');
 			Xtlib.TransformFreeArrayOfCharArray(s);
@@ -4818,7 +4818,7 @@ public partial class XfwfWindow : XtApplicationShell
 			callback = CallBackMarshaler.Add(stopButton, new XtCallbackProc (AnimatorStartStopCallback));
 			Xtlib.XtAddCallback (stopButton, XfwfNames.XfwfNactivate, callback, (IntPtr)FALSE);
 			
-			_amination1 =
+			_animator1 =
 				Xtlib.XtCreateManagedWidget 
 			  	(
 					XfwfWindow.Animator1Name, 
@@ -4828,7 +4828,7 @@ public partial class XfwfWindow : XtApplicationShell
 				      	0
 				);
 
-			_amination2 =
+			_animator2 =
 				Xtlib.XtCreateManagedWidget 
 			  	(
 					XfwfWindow.Animator2Name, 
@@ -5243,7 +5243,7 @@ public partial class XfwfWindow : XtApplicationShell
 		IntPtr alert = 
 			Xfwflib.Xt_XfwfAlertModalWidget 
 			(
-				XfwfWindow.AlerModalName, 
+				XfwfWindow.AlertModalName, 
 				widget, 
 				"AlertTester", 
 				"Do you really want\nto quit the application?"
@@ -5342,7 +5342,7 @@ public partial class XfwfWindow : XtApplicationShell
 			// selected_items is read as consecutive 32-bit integers, 4 bytes apart, num_selected
 			// of them.
 			XfwfMultiListReturnStruct	callbackData  = callData != IntPtr.Zero ? (XfwfMultiListReturnStruct) Marshal.PtrToStructure(callData, typeof(XfwfMultiListReturnStruct)) : new XfwfMultiListReturnStruct();
-			string [] ms = {"NOTHING", "HIGHLIGHT", "UNHIGHLIGHT", "OPEN", "STATUS"};
+			string [] actionNames = {"NOTHING", "HIGHLIGHT", "UNHIGHLIGHT", "OPEN", "STATUS"};
 			//
 			// Attention: Unicode vs DBCS vs SBCS!
 			//
@@ -5357,8 +5357,8 @@ public partial class XfwfWindow : XtApplicationShell
 				selection += Marshal.ReadInt32(callbackData.selected_items, i*4).ToString ();
 			}
 
-			// ms is indexed by the action value, which must lie within its five entries.
-			Console.WriteLine("MultiList action: {0}; {1} string(s) selected; Recent entry: {2}; Complete selection: {3}", ms[(int)callbackData.action], (int)callbackData.num_selected, s, selection);
+			// actionNames is indexed by the action value, which must lie within its five entries.
+			Console.WriteLine("MultiList action: {0}; {1} string(s) selected; Recent entry: {2}; Complete selection: {3}", actionNames[(int)callbackData.action], (int)callbackData.num_selected, s, selection);
 		}
 	}
 	
@@ -5553,8 +5553,8 @@ public partial class XfwfWindow : XtApplicationShell
 			if (name == XfwfWindow.Tab4Name)
 				text = _tabLabelTexts[6];
 
-			Arg [] someArgs = { new Arg (XtNames.XtNlabel, X11Utils.StringToSByteArray (text)) };
-			Xtlib.XtSetValues (_tabTestSwitchintText, someArgs, 1);
+			Arg [] labelArgs = { new Arg (XtNames.XtNlabel, X11Utils.StringToSByteArray (text)) };
+			Xtlib.XtSetValues (_tabTestSwitchingText, labelArgs, 1);
 		}
 		else if (tabIndex > 0)
 		{
@@ -5573,8 +5573,8 @@ public partial class XfwfWindow : XtApplicationShell
 			if (name == XfwfWindow.Tab4Name)
 				text = _tabLabelTexts[7];
 
-			Arg [] someArgs = { new Arg (XtNames.XtNlabel, X11Utils.StringToSByteArray (text)) };
-			Xtlib.XtSetValues (_tabTestSwitchintText, someArgs, 1);
+			Arg [] labelArgs = { new Arg (XtNames.XtNlabel, X11Utils.StringToSByteArray (text)) };
+			Xtlib.XtSetValues (_tabTestSwitchingText, labelArgs, 1);
 		}
 	}
 	
@@ -5636,13 +5636,13 @@ public partial class XfwfWindow : XtApplicationShell
 		// clientData holds the TRUE or FALSE registered on the start and stop buttons.
 		if ((int)(IntPtr)clientData == TRUE)
 		{
-			Xfwflib.XfwfStartAnimation(_amination1);
-			Xfwflib.XfwfStartAnimation(_amination2);
+			Xfwflib.XfwfStartAnimation(_animator1);
+			Xfwflib.XfwfStartAnimation(_animator2);
 		}
 		else
 		{
-			Xfwflib.XfwfStopAnimation(_amination1);
-			Xfwflib.XfwfStopAnimation(_amination2);
+			Xfwflib.XfwfStopAnimation(_animator1);
+			Xfwflib.XfwfStopAnimation(_animator2);
 		}
 	}
 	

@@ -229,14 +229,14 @@ namespace Xfwf {
 			float aHpos,
 			float aVpos,
 			float aHsize,
-			float aVSize)
+			float aVsize)
 		{
 			reason = aReason;
 			flags = aFlags;
 			hpos = aHpos;
 			vpos = aVpos;
 			hsize = aHsize;
-			vsize = aVSize;
+			vsize = aVsize;
 		}
 
 	}
