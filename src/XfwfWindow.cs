@@ -383,7 +383,7 @@ public partial class XfwfWindow : XtApplicationShell
 						  	),
 						  	new Arg
 							(
-						  		XfwfNames.XfwfNframeType, 	1
+						  		XfwfNames.XfwfNframeType, 	(int)XfwfFrameType.XfwfSunken
 						  	),
 						  	new Arg
 							(
@@ -1731,7 +1731,7 @@ public partial class XfwfWindow : XtApplicationShell
 					), 
 					new Arg 
 					(
-					      	XfwfNames.XfwfNalignment, 	(TAlignment)10
+					      	XfwfNames.XfwfNalignment, 	(TAlignment)(int)XfwfAlignment.XfwfBottomRight
 					), 
 					new Arg 
 					(
@@ -2428,7 +2428,7 @@ public partial class XfwfWindow : XtApplicationShell
 			{
 			// A callback is added to every child that the radio group created from its labels.
 			// Null children are skipped. Only the on-callback is registered here.
-			int childCount = (int)Xtlib.XtCountChildren (radioGroup1);
+			int childCount = Xtlib.XtCountChildren (radioGroup1);
 			for (int i = 0; i < childCount; i++)
 				{
 				IntPtr child = Xtlib.XtGetChild (radioGroup1, i);
@@ -2489,7 +2489,7 @@ public partial class XfwfWindow : XtApplicationShell
 				  5
 			);
 			{
-			int childCount = (int)Xtlib.XtCountChildren (radioGroup2);
+			int childCount = Xtlib.XtCountChildren (radioGroup2);
 			for (int i = 0; i < childCount; i++)
 				{
 				IntPtr child = Xtlib.XtGetChild (radioGroup2, i);
@@ -5121,7 +5121,7 @@ public partial class XfwfWindow : XtApplicationShell
 					    	), 
 					    	new Arg 
 					    	(
-					      		XfwfNames.XfwfNpercentage, 	(int)_pcbox1PercValue
+					      		XfwfNames.XfwfNpercentage, 	_pcbox1PercValue
 					    	), 
 					    	new Arg 
 					    	(
@@ -5165,7 +5165,7 @@ public partial class XfwfWindow : XtApplicationShell
 					    	), 
 					    	new Arg 
 					    	(
-					      		XfwfNames.XfwfNpercentage, 	(int)_pcbox2PercValue
+					      		XfwfNames.XfwfNpercentage, 	_pcbox2PercValue
 					    	), 
 					    	new Arg 
 					    	(
@@ -5341,7 +5341,7 @@ public partial class XfwfWindow : XtApplicationShell
 		{
 			// selected_items is read as consecutive 32-bit integers, 4 bytes apart, num_selected
 			// of them.
-			XfwfMultiListReturnStruct	callbackData  = callData != IntPtr.Zero ? (XfwfMultiListReturnStruct) Marshal.PtrToStructure(callData, typeof(XfwfMultiListReturnStruct)) : new XfwfMultiListReturnStruct();
+			XfwfMultiListReturnStruct	callbackData  = (XfwfMultiListReturnStruct) Marshal.PtrToStructure(callData, typeof(XfwfMultiListReturnStruct));
 			string [] actionNames = {"NOTHING", "HIGHLIGHT", "UNHIGHLIGHT", "OPEN", "STATUS"};
 			//
 			// Attention: Unicode vs DBCS vs SBCS!
@@ -5349,7 +5349,7 @@ public partial class XfwfWindow : XtApplicationShell
 			string s = (callbackData.text !=IntPtr.Zero) ? Marshal.PtrToStringAuto (callbackData.text) : "NULL";
 
 			string selection = "";
-			for (int i = 0; i < (int)callbackData.num_selected; i++)
+			for (int i = 0; i < callbackData.num_selected; i++)
 			{
 				if (selection != "")	
 					selection += "; ";
@@ -5358,7 +5358,7 @@ public partial class XfwfWindow : XtApplicationShell
 			}
 
 			// actionNames is indexed by the action value, which must lie within its five entries.
-			Console.WriteLine("MultiList action: {0}; {1} string(s) selected; Recent entry: {2}; Complete selection: {3}", actionNames[(int)callbackData.action], (int)callbackData.num_selected, s, selection);
+			Console.WriteLine("MultiList action: {0}; {1} string(s) selected; Recent entry: {2}; Complete selection: {3}", actionNames[callbackData.action], callbackData.num_selected, s, selection);
 		}
 	}
 	
@@ -5430,11 +5430,11 @@ public partial class XfwfWindow : XtApplicationShell
 	{
 		Arg [] args =
 		{
-			new Arg (XfwfNames.XfwfNon, (XtArgVal)(long)clientData),
+			new Arg (XfwfNames.XfwfNon, clientData),
 			new Arg 
 			(
 				XfwfNames.XfwfNframeType, 
-				(XtArgVal)((int)clientData == FALSE ? Xfwflib.XFWF_NONE : Xfwflib.XFWF_RAISED)
+				(int)clientData == FALSE ? Xfwflib.XFWF_NONE : Xfwflib.XFWF_RAISED
 			),
 			new Arg 
 			(
@@ -5444,7 +5444,7 @@ public partial class XfwfWindow : XtApplicationShell
 			new Arg 
 			(
 				XfwfNames.XfwfNframeWidth, 
-				(XtArgVal)(2 + ((int)clientData == FALSE ? 0 : 2))
+				2 + ((int)clientData == FALSE ? 0 : 2)
 			),             
 		};
 		Xtlib.XtSetValues (widget, args, 4);
@@ -5464,17 +5464,17 @@ public partial class XfwfWindow : XtApplicationShell
 			new Arg 
 			(
 				XfwfNames.XfwfNon, 	
-				(XtArgVal)(_rowcolOrientationIsRow ? 1 : 0)
+				_rowcolOrientationIsRow ? TRUE : FALSE
 			),
 			new Arg 
 			(
 				XfwfNames.XfwfNcolumns, 	
-				(XtArgVal)(_rowcolOrientationIsRow ? 4 : 2)
+				_rowcolOrientationIsRow ? 4 : 2
 			),
 			new Arg 
 			(
 				XfwfNames.XfwfNstoreByRow, 	
-				(XtArgVal)(_rowcolOrientationIsRow ? 1 : 0)
+				_rowcolOrientationIsRow ? TRUE : FALSE
 			),
 		};
 		// Only the first argument (XfwfNon) goes to the pressed button. The row/column widget gets
@@ -5511,13 +5511,13 @@ public partial class XfwfWindow : XtApplicationShell
 				Xfwflib.XfwfMoveThumb (slider, callbackData.hpos, callbackData.vpos);
 				// The fraction is scaled to thousandths for printing. For example, vpos 0.4 prints
 				// as 400.
-				value = (TInt)(int)(1000.0 * callbackData.vpos);
+				value = (int)(1000.0 * callbackData.vpos);
 			}
 			else if (callbackData.flags == XfwfSFlags.XFWF_HPOS)
 			{
 				IntPtr slider = Xfwflib.XfwfGetScrollbarSlider(widget);
 				Xfwflib.XfwfMoveThumb (slider, callbackData.hpos, callbackData.vpos);
-				value = (TInt)(int)(1000.0 * callbackData.hpos);
+				value = (int)(1000.0 * callbackData.hpos);
 			}
 			
 		}
@@ -5615,8 +5615,8 @@ public partial class XfwfWindow : XtApplicationShell
 	{
 		Arg [] args =
 		{
-			new Arg (XtNames.XtNx, (XtArgVal)(xevent.ButtonEvent.x_root - 10)),
-			new Arg (XtNames.XtNy, (XtArgVal)(xevent.ButtonEvent.y_root - 10))
+			new Arg (XtNames.XtNx, xevent.ButtonEvent.x_root - 10),
+			new Arg (XtNames.XtNy, xevent.ButtonEvent.y_root - 10)
 		};
 		
 		IntPtr menu = Marshal.ReadIntPtr (parameters);
@@ -5634,7 +5634,7 @@ public partial class XfwfWindow : XtApplicationShell
 	public void AnimatorStartStopCallback(IntPtr widget, IntPtr clientData, IntPtr callData)
 	{
 		// clientData holds the TRUE or FALSE registered on the start and stop buttons.
-		if ((int)(IntPtr)clientData == TRUE)
+		if ((int)clientData == TRUE)
 		{
 			Xfwflib.XfwfStartAnimation(_animator1);
 			Xfwflib.XfwfStartAnimation(_animator2);
@@ -5720,9 +5720,9 @@ public partial class XfwfWindow : XtApplicationShell
 
 		string name = Xtlib.XtNameAsString(parentWidget);
 		// callData carries the spin type as a plain integer, not a pointer.
-		XfwfSpinType type = (XfwfSpinType) (int)(IntPtr) callData;
+		XfwfSpinType type = (XfwfSpinType)(int)callData;
 		// The default (zero) spin type resets the label to its first entry.
-		if (type == default(XfwfSpinType))
+		if (type == XfwfSpinType.XfwfFirst)
 		{
 			// The widget names "SpinTest1" and "SpinTest2" pick the text list by their last
 			// character. A name ending in anything else is ignored.
@@ -5743,13 +5743,13 @@ public partial class XfwfWindow : XtApplicationShell
 		{
 			if (name.EndsWith("1"))
 			{
-				_spin1Index = (TInt)(_spin1Texts.Length - 1);
+				_spin1Index = _spin1Texts.Length - 1;
 				Arg [] args = { new Arg (XtNames.XtNlabel, X11Utils.StringToSByteArray (_spin1Texts[_spin1Index])) };
 				Xtlib.XtSetValues (parentWidget, args, 1);
 			}
 			else if (name.EndsWith("2"))
 			{
-				_spin2Index = (TInt)(_spin2Texts.Length - 1);
+				_spin2Index = _spin2Texts.Length - 1;
 				Arg [] args = { new Arg (XtNames.XtNlabel, X11Utils.StringToSByteArray (_spin2Texts[_spin2Index])) };
 				Xtlib.XtSetValues (parentWidget, args, 1);
 			}

@@ -197,7 +197,7 @@ namespace Xfwf {
 			string aIconLabel)
 		{
 			iconFileName = X11Utils.StringToSByteArray(aIconFileName);
-			flags = (X11.TInt)aFlags;
+			flags = aFlags;
 			iconLabel = X11Utils.StringToSByteArray(aIconLabel);
 		}
 
