@@ -338,7 +338,7 @@ public partial class XfwfWindow : XtApplicationShell
 					"#408040"
 				);
 		//
-		// Peek into expectedly structure layout.
+		// Check the expected structure layout.
 		//
 		if (Arg.ElementOffset != IntPtr.Size)
 		{
