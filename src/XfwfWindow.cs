@@ -5721,7 +5721,7 @@ public partial class XfwfWindow : XtApplicationShell
 		string name = Xtlib.XtNameAsString(parentWidget);
 		// callData carries the spin type as a plain integer, not a pointer.
 		XfwfSpinType type = (XfwfSpinType)(int)callData;
-		// The default (zero) spin type resets the label to its first entry.
+		// XfwfFirst resets the label to its first entry.
 		if (type == XfwfSpinType.XfwfFirst)
 		{
 			// The widget names "SpinTest1" and "SpinTest2" pick the text list by their last
